@@ -1,0 +1,38 @@
+using UnityEngine;
+
+namespace SheneGame
+{
+	/**
+	 * @brief	終了
+	 */
+	public class SeqExit : Library.SequenceBase
+	{
+		Manager _man = null;
+
+
+		public SeqExit() 
+		{
+		}
+		
+		public override void Init() 
+		{
+			base.Init();
+
+			_man = Common.MyManager.GetManagerObj().GetComponent<Manager>();
+		}
+		
+		
+		public override void Update() 
+		{
+			base.Update();
+
+			// Requests the title scene on every update while this sequence is current.
+			_man.Move( Common.Enums.Shenes.Title );
+		}
+		
+		public override void Exit() 
+		{
+			base.Exit();
+		}
+	}
+}
