@@ -18,7 +18,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Object> doomed = new List<Object>();
         internal static int? level;
-        static readonly List<(MonoBehaviour owner, IEnumerator routine, float time)> routines = new();
+        static readonly List<(Object owner, IEnumerator routine, float time)> routines = new();
 
         public static void Load( int n )
         {
@@ -64,7 +64,7 @@ namespace UnityEngine
         }
 
         // Runs a coroutine to its next yield: WaitForSeconds waits that long, anything else a frame
-        internal static void Resume( MonoBehaviour owner, IEnumerator routine )
+        internal static void Resume( Object owner, IEnumerator routine )
         {
             if( !routine.MoveNext() ) return;
             var wait = routine.Current as WaitForSeconds;

@@ -1,5 +1,7 @@
 // Stand-in for UnityEngine's sound, text, renderers and animation (Unity itself cannot be had here). Nothing
 // is drawn or played: each change a player would see or hear is printed once.
+using System.Collections;
+
 namespace UnityEngine
 {
     public class AudioClip : Object
@@ -16,6 +18,22 @@ namespace UnityEngine
         public void Play() => Engine.Show( this, "plays " + clip.name );
 
         public void PlayOneShot( AudioClip clip ) => Engine.Show( this, "plays " + clip.name );
+
+        // Plays from an object of its own at the point, destroyed when the clip ends
+        public static void PlayClipAtPoint( AudioClip clip, Vector3 position )
+        {
+            var source = new GameObject( "One shot audio" ).AddComponent<AudioSource>();
+            source.transform.position = position;
+            source.clip = clip;
+            source.Play();
+            Engine.Resume( source, DestroyAfter( source.gameObject, clip.length ) );
+        }
+
+        static IEnumerator DestroyAfter( GameObject gameObject, float seconds )
+        {
+            yield return new WaitForSeconds( seconds );
+            Destroy( gameObject );
+        }
     }
 
     public class Texture : Object {}

@@ -49,7 +49,8 @@ public class GameTests : SceneTest
         Collide( "Enemy1", "Player" );
         Frames( 2 );
         Assert.True( enemy == null && hat == null );
-        Assert.Contains( "Enemy1: plays crash", output.ToString() );
+        // The crash goes on sounding from its own source after the car is gone
+        Assert.Equal( "crash", Find<AudioSource>( "One shot audio" ).clip.name );
         Assert.Equal( new Vector3( 4, 1, 2 ), GameObject.Find( "Bom(Clone)" ).transform.position );
         Assert.Contains( "EnemyNum: CARS:2", output.ToString() );
 
@@ -86,7 +87,7 @@ public class GameTests : SceneTest
         Frames( 1 );
         Assert.True( Find<MyCar>( "Player" ).isDie );
         Assert.False( Find<Renderer>( "Player" ).enabled );
-        Assert.Contains( "Player: plays crash", output.ToString() );
+        Assert.Contains( "One shot audio: plays crash", output.ToString() );
         Frames( 1 );
         Assert.Equal( 1, Application.loadedLevel );
     }

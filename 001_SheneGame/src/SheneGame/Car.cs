@@ -109,7 +109,8 @@ namespace SheneGame
 
 		protected virtual void Die()
 		{
-			audio.PlayOneShot( crashSE );
+			// 車が消えても最後まで鳴るように、自分とは別の音源で鳴らす
+			AudioSource.PlayClipAtPoint( crashSE, transform.position );
 
 			// 帽子を取る
 			Destroy( hat );
