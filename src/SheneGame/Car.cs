@@ -7,7 +7,7 @@ namespace SheneGame
 	 */
 	public class Car : MonoBehaviour 
 	{
-		const float PICH_MAX = 10.0f;
+		const float PITCH_MAX = 10.0f;
 		protected const float CRASH_HEIGHT = -10.0f;
 
 		[SerializeField]
@@ -127,12 +127,12 @@ namespace SheneGame
 		// エンジン音を鳴らす
 		protected void EngineSE()
 		{
-			// Pitch follows rear left torque, e.g. 250 torque gives pitch 2.5, capped at PICH_MAX
+			// Pitch follows rear left torque, e.g. 250 torque gives pitch 2.5, capped at PITCH_MAX
 			// of 10.
 			audio.pitch = wheelRearL.motorTorque/100;
-			if( audio.pitch > PICH_MAX )
+			if( audio.pitch > PITCH_MAX )
 			{
-				audio.pitch = PICH_MAX;
+				audio.pitch = PITCH_MAX;
 			}
 		}
 
