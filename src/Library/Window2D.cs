@@ -56,9 +56,8 @@ namespace Library
         /// </summary>
         void CalcSize()
         {
-            var spriteRenderer = _spriteRenderer;
             // Requires Start to have set _spriteRenderer first; called earlier it fails on null.
-            Vector2 winSize = new Vector2( spriteRenderer.GetWidth(), spriteRenderer.GetHeight() );
+            Vector2 winSize = new Vector2( _spriteRenderer.GetWidth(), _spriteRenderer.GetHeight() );
             _worldWidth = winSize.x * width;
             _worldHeight = winSize.y * height;
         }
@@ -177,14 +176,13 @@ namespace Library
          */
         void CreateLine( Vector3 basePos, int num, float vecX, float vecY, PosType posType )
         {
-            var sr = _spriteRenderer;
             for(int i = 0; i < num ; i++ )
             {
                 Vector3 v = basePos;
-                v.x += sr.GetWidth() * (i*vecX);
+                v.x += _spriteRenderer.GetWidth() * (i*vecX);
                 // A direction of zero stacks every tile on the base point; corners use num 1 so
                 // this is harmless.
-                v.y += sr.GetHeight() * (i*vecY);
+                v.y += _spriteRenderer.GetHeight() * (i*vecY);
 
                 var w = CreateObject( v );
                 // The frame index is the PosType value, so the enum order must match the frames of

@@ -67,9 +67,7 @@ namespace SheneGame
 		 */
 		protected 	WheelCollider[] GetWheels()
 		{
-			WheelCollider[] arr = new WheelCollider[]{ wheelFrontL , wheelFrontR , wheelRearL , wheelRearR };
-		
-			return arr;
+			return new WheelCollider[]{ wheelFrontL , wheelFrontR , wheelRearL , wheelRearR };
 		}
 
 		
@@ -79,9 +77,7 @@ namespace SheneGame
 		 */
 		protected 	WheelCollider[] GetFrontWheels()
 		{
-			WheelCollider[] arr = new WheelCollider[]{ wheelFrontL , wheelFrontR };
-
-			return arr;
+			return new WheelCollider[]{ wheelFrontL , wheelFrontR };
 		}
 
 	
