@@ -79,8 +79,8 @@ namespace Library
             CalcSize();
             float wpos = _worldWidth;
             float hpos = _worldHeight;
-            float wpos2 = window.GetSpriteRenderer().GetWidth();
-            float hpos2 = window.GetSpriteRenderer().GetHeight();
+            float tileWidth = window.GetSpriteRenderer().GetWidth();
+            float tileHeight = window.GetSpriteRenderer().GetHeight();
             Vector2[] windowpos = new Vector2[]
             {
                 // 左上
@@ -92,13 +92,13 @@ namespace Library
                 // 右下
                 new Vector2( wpos / 2 , -hpos / 2 ),
                 // 上
-                new Vector2(-wpos/2+wpos2,hpos/2),
+                new Vector2(-wpos/2+tileWidth,hpos/2),
                 // 下
-                new Vector2(-wpos/2+wpos2,-hpos/2),
+                new Vector2(-wpos/2+tileWidth,-hpos/2),
                 // 左
-                new Vector2(-wpos/2,hpos/2-hpos2),
+                new Vector2(-wpos/2,hpos/2-tileHeight),
                 // 右
-                new Vector2(wpos/2,hpos/2-hpos2),
+                new Vector2(wpos/2,hpos/2-tileHeight),
             };
 
             // 方向

@@ -25,11 +25,11 @@ namespace SheneGame
 
 			float steer = 0.0f;
 			
-			float mouseX = Random.Range(0.0f,Screen.width);
+			float randomX = Random.Range(0.0f,Screen.width);
 			int half = Screen.width/2;
 			
 			// A random screen x is mapped to -1..1 the same way MyCar maps the mouse position.
-			steer = (mouseX-half)/half;
+			steer = (randomX-half)/half;
 			
 			var wheels = GetFrontWheels();
 			foreach(var w in wheels)
